@@ -51,7 +51,7 @@ public class Platform : MonoBehaviour {
                 direction = 1;
               
             }
-            movement = Vector3.up * direction * 2 * Time.deltaTime;
+            movement = Vector3.right * direction * 2 * Time.deltaTime;
             transform.Translate(movement);
         }
     }
