@@ -63,8 +63,7 @@ public class Platform : MonoBehaviour {
         {
             if (other.tag == "Player")
             {
-                GameObject gO = transform.parent.gameObject as GameObject;
-                PlatformManager platformManager = gO.GetComponent<PlatformManager>();
+                PlatformManager platformManager = transform.parent.gameObject.GetComponent<PlatformManager>();
                 // Landing on one of the last few platforms adds two, so the course stays ahead.
                 if (transform.GetSiblingIndex() == platformManager.plats.Count - 2 || transform.GetSiblingIndex() == platformManager.plats.Count - 3)
                 {
@@ -85,8 +84,7 @@ public class Platform : MonoBehaviour {
     {
       
         // Yields an integer height from -3 to 3.
-        int rnd = UnityEngine.Random.Range(-3, 4);
-        return rnd;
+        return UnityEngine.Random.Range(-3, 4);
     }
 
     IEnumerator UpDownFunction()
