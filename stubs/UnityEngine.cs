@@ -88,7 +88,7 @@ public class Component : Object
 
     internal Component Copy(GameObject owner) { var copy = (Component)MemberwiseClone(); copy.gameObject = owner; return copy; }
 
-    internal void Call(string name, params object[] args) => GetType().GetMethod(name, (BindingFlags)52)?.Invoke(this, args);
+    internal void Call(string name, params object[] args) => GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
 }
 
 public class Collider : Component { }
